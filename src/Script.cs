@@ -25,8 +25,7 @@ public sealed class Script
         try
         {
             Sandbox.Log.Info(ResourceStringTable.Lookup(26891));
-            var cancellationToken = Sandbox.cancellationToken;
-            cancellationToken.Register(() => Sandbox.Log.Warn(ResourceStringTable.Lookup(27111))).AddTo(Sandbox.Anchors);
+            Sandbox.cancellationToken.Register(() => Sandbox.Log.Warn(ResourceStringTable.Lookup(27111))).AddTo(Sandbox.Anchors);
             await ScriptSynchronization.RedirectEntryPoint.RunAsync(Sandbox.GetService<IUnityContainer>(), Sandbox.Log, Sandbox.cancellationToken);
         }
         catch (OperationCanceledException)
